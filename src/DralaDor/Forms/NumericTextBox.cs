@@ -1,0 +1,90 @@
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+using System.Media;
+
+namespace DralaDor.Forms
+{
+    /// <summary>
+    /// Filters typed keys only; pasted text is not checked, so Value can still meet text that will
+    /// not parse.
+    /// </summary>
+    public class NumericTextBox : TextBox
+    {
+        #region Fields 
+
+        private bool allowSpace = false;
+
+        #endregion Fields 
+
+        #region Properties (2) 
+
+        /// <summary>
+        /// Empty text reads as 0; any other text goes to int.Parse, which throws on spaces or
+        /// non-digits.
+        /// </summary>
+        public int Value
+        {
+            get
+            {
+                if(string.IsNullOrEmpty(this.Text))return 0;
+                else return int.Parse(this.Text);
+            }
+        }
+
+        public bool AllowSpace
+        {
+            get
+            {
+                return this.allowSpace;
+            }
+            set
+            {
+                this.allowSpace = value;
+            }
+        }
+
+        #endregion Properties 
+
+        #region Methods (1) 
+
+        // Protected Methods (1) 
+
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+
+            // The culture separators and sign are read here but no check below uses them, so
+            // decimals, group marks and minus are all rejected.
+            NumberFormatInfo n = CultureInfo.CurrentCulture.NumberFormat;
+            string decimalseparator = n.NumberDecimalSeparator;
+            string groupseparator = n.NumberGroupSeparator;
+            string negativeSign = n.NegativeSign;
+
+            string keyInput = e.KeyChar.ToString();
+
+            // Char.IsDigit accepts Unicode digits beyond 0 through 9.
+            if (Char.IsDigit(e.KeyChar))
+            {
+                // Digits are OK
+            }
+
+            else if (e.KeyChar == '\b')
+            {
+                // Backspace key is OK
+            }
+            else if (this.allowSpace && e.KeyChar == ' ')
+            {
+                // Space key is OK
+            }
+            else
+            {
+                // Consume this invalid key and beep
+                e.Handled = true;
+                SystemSounds.Beep.Play();
+            }
+        }
+
+        #endregion Methods 
+    }
+}

@@ -1,0 +1,161 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Collections.Generic;
+
+namespace DralaDor.PatchingSystem.UPS
+{
+    /// <summary>
+    /// Stellt Methoden zum Erstellen sowie Anwenden von Patches mit dem UPS-Patchsystem bereit.
+    /// </summary>
+    public class Patch : PatchingSystem.Patch
+    {
+        public override bool SupportsRLE
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public override Constants.PatchingSystem PatchingSystem
+        {
+            get
+            {
+                return Constants.PatchingSystem.UPS;
+            }
+        }
+
+        public Patch(string filePath)
+            : base(filePath) { }
+
+        protected override PatchingSystem.Block getBlock()
+        {
+            if (patchReader.BaseStream.Position < Length - 12)
+            {
+                long offset = Utilities.vlDecode(Utilities.GetVLEBlock(patchReader));
+                return new Block(offset, 0);
+            }
+            else
+                return null;
+        }
+
+        protected override void applyBlocks(BinaryReader orgFileReader, BinaryWriter modFileWriter)
+        {
+            byte[] vleBlock = Utilities.GetVLEBlock(patchReader);
+            long orgFileLength = Utilities.vlDecode(vleBlock);
+            vleBlock = Utilities.GetVLEBlock(patchReader);
+            long modFileLength = Utilities.vlDecode(vleBlock);
+            if (orgFileLength != modFileLength)
+            {
+                long fileLength;
+                if (orgFileReader.BaseStream.Length == orgFileLength)
+                    fileLength = modFileLength;
+                else
+                    fileLength = orgFileLength;
+                onFileLengthChanged(new FileLengthChangedEventArgs((modFileWriter.BaseStream as FileStream).Name, fileLength));
+            }
+            PatchingSystem.Block block;
+            while ((block = getBlock()) != null)
+            {
+                if (applicationCancellationPending)
+                {
+                    onApplicationCanceled();
+                    return;
+                }
+                if (modFileWriter.BaseStream.Position + block.Offset < modFileWriter.BaseStream.Length)
+                {
+                    block.Apply(patchReader, orgFileReader, modFileWriter);
+                }
+                else
+                {
+                    block = new Block(block.Offset, (int)(modFileWriter.BaseStream.Length - modFileWriter.BaseStream.Position));
+                    block.Apply(patchReader, orgFileReader, modFileWriter);
+                    return;
+                }
+                onApplicationProgressed(block);
+            }
+        }
+
+        protected override HashCalculatedEventArgs getPatchHash(FileStream patchFile)
+        {
+            this.patchFile.Seek(-4, SeekOrigin.End);
+            byte[] patch = patchReader.ReadBytes(4);
+            byte[] patchHash;
+            MemoryStream patchFileStream = new MemoryStream();
+            patchFile.CopyTo(patchFileStream);
+            patchFileStream.SetLength(patchFileStream.Length - 4);
+            patchFileStream.Position = 0;
+            using (Crc32 hashAlgorithm = new Crc32())
+            {
+                patchHash = hashAlgorithm.ComputeHash(patchFileStream).Reverse().ToArray();
+            }
+            return new HashCalculatedEventArgs(patchFile.Name, patchHash, patch);
+        }
+
+        protected override HashCalculatedEventArgs getOrgHash(FileStream orgFile)
+        {
+            return getHash(orgFile);
+        }
+
+        protected override HashCalculatedEventArgs getModHash(FileStream modFile)
+        {
+            return getHash(modFile);
+        }
+
+        private HashCalculatedEventArgs getHash(FileStream file)
+        {
+            patchFile.Seek(-12, SeekOrigin.End);
+            byte[][] patch = { patchReader.ReadBytes(4), patchReader.ReadBytes(4) };
+            byte[] modHash;
+            using (Crc32 hashAlgorithm = new Crc32())
+            {
+                modHash = hashAlgorithm.ComputeHash(file);
+            }
+            modHash = modHash.Reverse().ToArray();
+            return new HashCalculatedEventArgs(file.Name, modHash, patch);
+        }
+
+        protected override void createBlocks(MemoryStream orgStream, MemoryStream modStream)
+        {
+            patchWriter.Write(Constants.MagicBytes[this.PatchingSystem]);
+            onMagicBytesWritten();
+            patchWriter.Write(Utilities.vlEncode(orgStream.Length));
+            onFileLengthCalculated(new FileLengthCalculatedEventArgs(orgFilePath, orgStream.Length));
+            patchWriter.Write(Utilities.vlEncode(modStream.Length));
+            onFileLengthCalculated(new FileLengthCalculatedEventArgs(modFilePath, modStream.Length));
+            base.createBlocks(orgStream, modStream);
+            if (CreationCancellationPending)
+                return;
+            if (orgStream.Position < orgStream.Length)
+            {
+                int length = (int)(orgStream.Length - orgStream.Position);
+                byte[] bytes = new byte[length];
+                orgStream.Read(bytes, 0, length);
+                patchWriter.Write(bytes);
+                patchWriter.Write((byte)0);
+            }
+            onHashCreationStarted();
+            Crc32 hashAlgorithm = new Crc32();
+            orgStream.Position = 0;
+            byte[] orgHash = hashAlgorithm.ComputeHash(orgStream);
+            patchWriter.Write(orgHash);
+            onHashCreated(new HashCalculatedEventArgs(orgFilePath, orgHash));
+            modStream.Position = 0;
+            byte[] modHash = hashAlgorithm.ComputeHash(modStream);
+            patchWriter.Write(modHash);
+            onHashCreated(new HashCalculatedEventArgs(modFilePath, modHash));
+            patchFile.Position = 0;
+            byte[] patchHash = hashAlgorithm.ComputeHash(patchFile);
+            patchWriter.Write(patchHash);
+            onHashCreated(new HashCalculatedEventArgs(filePath, patchHash));
+            onHashCreationFinished();
+        }
+
+        protected override PatchingSystem.Block createBlock(BlockInformations blockInformations)
+        {
+            return new Block(blockInformations.Difference, blockInformations.Length + 1);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ICSharpCode.SharpZipLib.Zip
+{
+	/// <summary>
+	/// ZipTestResultHandler for ZipFile.TestArchive
+	/// </summary>
+	public delegate void ZipTestResultHandler(TestStatus status, string message);
+}
