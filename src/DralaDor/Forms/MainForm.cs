@@ -43,6 +43,7 @@ namespace DralaDor.Forms
 			}
 			// Save window state
 			Properties.Settings.Default.MainWindowState = WindowState;
+			Properties.Settings.Default.Save();
 		}
 		public void LoadProperties()
 		{
@@ -345,7 +346,7 @@ namespace DralaDor.Forms
 						? PatchingSystem.Constants.PatchingSystem.IPS
 						: createPatchUPSRadioButton.Checked
 							? PatchingSystem.Constants.PatchingSystem.UPS
-							: PatchingSystem.Constants.PatchingSystem.QUADAVO );
+							: PatchingSystem.Constants.PatchingSystem.RHRPS );
 				
 				CreatePatchExProgressTab progressTab = new CreatePatchExProgressTab(patchCreator);
 				progressTab.MenuButtonClicked += exProgressTab_MenuButtonClicked;
@@ -368,7 +369,7 @@ namespace DralaDor.Forms
 		private void createPatchQUADAVORadioButton_CheckedChanged(object sender, EventArgs e)
 		{
 			createPatchPatchFileDialog.FilterIndex = 2;
-			createPatchPatchFileDialog.DefaultExt = "quadavo";
+			createPatchPatchFileDialog.DefaultExt = "rhrps";
 		}
 		private void createPatchIPSRadioButton_CheckedChanged(object sender, EventArgs e)
 		{

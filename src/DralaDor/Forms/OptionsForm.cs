@@ -6,6 +6,7 @@ using System.Linq;
 using System.Media;
 using System.Net;
 using System.Windows.Forms;
+using DralaDor.PatchingSystem;
 
 namespace DralaDor.Forms
 {

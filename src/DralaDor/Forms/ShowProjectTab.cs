@@ -197,7 +197,7 @@ namespace DralaDor.Forms
 					{
 						FileInfo fileDownload = (e.Download as ProjectDownloader.FileDownload).File;
 
-						if (PatchingSystem.Utilities.VerifyPatchFile(fileDownload.FullName) != PatchingSystem.Constants.PatchingSystem.INV)
+						if (PatchingSystem.Utilities.VerifyPatchFile(fileDownload.FullName) != PatchingSystem.Constants.PatchingSystem.Null)
 						{
 							parent.execPatchPatchTextBox.Text = fileDownload.FullName;
 							resetBanner();

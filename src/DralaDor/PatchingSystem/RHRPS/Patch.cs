@@ -1,5 +1,6 @@
 using System.IO;
 using System.Security.Cryptography;
+using Crc32 = Force.Crc32.Crc32Algorithm;
 
 namespace DralaDor.PatchingSystem.RHRPS
 {

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
+using Crc32 = Force.Crc32.Crc32Algorithm;
 using System.Collections.Generic;
 
 namespace DralaDor.PatchingSystem.UPS
