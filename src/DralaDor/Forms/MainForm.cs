@@ -277,7 +277,7 @@ namespace DralaDor.Forms
 				PatchApplier patchApplier = new PatchApplier(
 					execPatchPatchTextBox.Text,
 					execPatchOrgTextBox.Text,
-					execPatchModTextBox.Text,
+					string.IsNullOrEmpty(execPatchModTextBox.Text) ? execPatchOrgTextBox.Text : execPatchModTextBox.Text,
 					!execPatchHashCheckBox.Checked);
 
 				ExProgressTab progressTab = new ExecPatchExProgressTab(patchApplier);

@@ -106,10 +106,10 @@ namespace DralaDor.PatchingSystem
             using (patchReader = new BinaryReader(patchFile))
                 if (!verifyFiles || verifyInputFiles(orgFilePath))
                 {
-                    // FileMode.Create truncates the target. If modFilePath equals orgFilePath, the
-                    // original is gone before the copy below runs.
+                    // The original is read into memory before FileMode.Create truncates the target,
+                    // so modFilePath may equal orgFilePath.
+                    using (MemoryStream orgFileStream = new MemoryStream(File.ReadAllBytes(orgFilePath)))
                     using (FileStream modFileStream = new FileStream(modFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
-                    using (FileStream orgFileStream = new FileStream(orgFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
                         // The target starts as a full copy of the original, so blocks only need to
                         // overwrite the bytes that differ. Anything past the original's length is

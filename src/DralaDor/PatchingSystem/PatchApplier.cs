@@ -63,8 +63,7 @@ namespace DralaDor.PatchingSystem
         { }
 
         /// <summary>
-        /// Without a separate target, the original is patched in place. Apply truncates it first,
-        /// so its contents are lost before they are copied.
+        /// Without a separate target, the original is patched in place.
         /// </summary>
         public PatchApplier(string patchFilePath, string orgFilePath, bool verifyFiles)
             : this(patchFilePath, orgFilePath, orgFilePath, verifyFiles)

@@ -67,6 +67,8 @@ namespace DralaDor.PatchingSystem.UPS
                     patchData[i] = (byte)(modFileData[i] ^ 0);
                 }
             }
+            patchWriter.Write(Utilities.vlEncode(Offset));
+            patchWriter.Write(patchData, 0, Length - 1);
             patchWriter.Write((byte)0);
         }
     }

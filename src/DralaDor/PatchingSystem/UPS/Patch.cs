@@ -28,6 +28,11 @@ namespace DralaDor.PatchingSystem.UPS
             }
         }
 
+        /// <summary>
+        /// Where the closing zero of the last hunk written leaves the patch's pointer.
+        /// </summary>
+        private long hunkEnd;
+
         public Patch(string filePath)
             : base(filePath) { }
 
@@ -55,6 +60,7 @@ namespace DralaDor.PatchingSystem.UPS
                     fileLength = modFileLength;
                 else
                     fileLength = orgFileLength;
+                modFileWriter.BaseStream.SetLength(fileLength);
                 onFileLengthChanged(new FileLengthChangedEventArgs((modFileWriter.BaseStream as FileStream).Name, fileLength));
             }
             PatchingSystem.Block block;
@@ -129,29 +135,48 @@ namespace DralaDor.PatchingSystem.UPS
             base.createBlocks(orgStream, modStream);
             if (CreationCancellationPending)
                 return;
-            if (orgStream.Position < orgStream.Length)
-            {
-                int length = (int)(orgStream.Length - orgStream.Position);
-                byte[] bytes = new byte[length];
-                orgStream.Read(bytes, 0, length);
-                patchWriter.Write(bytes);
-                patchWriter.Write((byte)0);
-            }
             onHashCreationStarted();
             Crc32 hashAlgorithm = new Crc32();
             orgStream.Position = 0;
-            byte[] orgHash = hashAlgorithm.ComputeHash(orgStream);
+            byte[] orgHash = hashAlgorithm.ComputeHash(orgStream).Reverse().ToArray();
             patchWriter.Write(orgHash);
             onHashCreated(new HashCalculatedEventArgs(orgFilePath, orgHash));
             modStream.Position = 0;
-            byte[] modHash = hashAlgorithm.ComputeHash(modStream);
+            byte[] modHash = hashAlgorithm.ComputeHash(modStream).Reverse().ToArray();
             patchWriter.Write(modHash);
             onHashCreated(new HashCalculatedEventArgs(modFilePath, modHash));
             patchFile.Position = 0;
-            byte[] patchHash = hashAlgorithm.ComputeHash(patchFile);
+            byte[] patchHash = hashAlgorithm.ComputeHash(patchFile).Reverse().ToArray();
             patchWriter.Write(patchHash);
             onHashCreated(new HashCalculatedEventArgs(filePath, patchHash));
             onHashCreationFinished();
+        }
+
+        /// <summary>
+        /// A hunk runs from the first differing byte to the next equal one, for which its closing
+        /// zero stands; the original reads as zeros past its end.
+        /// </summary>
+        protected override BlockInformations getBlockInformations(MemoryStream orgStream, MemoryStream modStream)
+        {
+            long offset = hunkEnd;
+            while (offset < modStream.Length && byteAt(orgStream, offset) == byteAt(modStream, offset))
+                offset++;
+            if (offset >= modStream.Length)
+                return null;
+
+            long position = offset;
+            while (position < modStream.Length && byteAt(orgStream, position) != byteAt(modStream, position))
+                position++;
+
+            var blockInformations = new BlockInformations { Offset = offset, Length = (int)(position - offset), Difference = offset - hunkEnd };
+            hunkEnd = modStream.Position = position + 1;
+            orgStream.Position = Math.Min(hunkEnd, orgStream.Length);
+            return blockInformations;
+        }
+
+        private static int byteAt(MemoryStream stream, long position)
+        {
+            return position < stream.Length ? stream.GetBuffer()[position] : 0;
         }
 
         protected override PatchingSystem.Block createBlock(BlockInformations blockInformations)
