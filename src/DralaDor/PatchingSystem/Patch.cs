@@ -180,11 +180,12 @@ namespace DralaDor.PatchingSystem
                     // createBlocks writes only blocks. Magic bytes, EOF markers and hashes are
                     // expected from subclass overrides of Create or createBlocks.
                     createBlocks(orgStream, modStream);
-
-                    if (!CreationCancellationPending)
-                        onCreationFinished();
                 }
             }
+
+            // Raised once the patch file is closed, so handlers can read it.
+            if (!CreationCancellationPending)
+                onCreationFinished();
         }
 
         protected virtual void applyBlocks(BinaryReader orgFileReader, BinaryWriter modFileWriter)
