@@ -91,7 +91,7 @@ namespace DralaDor.ProjectSystem
             string path = "";
 
             IntPtr pathPtr;
-            if (Environment.OSVersion.Version.Major >= 6) // if Vista or higher
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6) // if Windows Vista or higher
             {
                 int result = SHGetKnownFolderPath(ref FolderDownloads, 0, IntPtr.Zero, out pathPtr);
                 if (result == 0)
