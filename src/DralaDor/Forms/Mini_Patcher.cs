@@ -166,7 +166,7 @@ namespace DralaDor.Forms
         }
 
         /// <summary>
-        /// Only shows a notice; it does not exit, so the run continues until Finished or Canceled.
+        /// Shows the notice and quits: after a failed upload the creator raises no Finished.
         /// </summary>
         private void patchCreator_FtpFailed(object sender, EventArgs e) 
         {
@@ -175,6 +175,7 @@ namespace DralaDor.Forms
                 this.resources.GetString("FtpFailedTitle"),
                 this.resources.GetString("FtpFailedText"),
                 ToolTipIcon.Info);
+            exit();
         }
 
         private void patchCreator_FtpUploadFinished(object sender, EventArgs e)

@@ -27,7 +27,7 @@ namespace DralaDor.PatchingSystem
             {
                 if (BackupCreationStarted != null)
                     BackupCreationStarted(this, EventArgs.Empty);
-                string backupFilePath = Properties.Settings.Default.BackupPath.TrimEnd('\\') + @"\" + Path.GetFileNameWithoutExtension(patchFilePath) + " " + DateTime.Now.ToShortDateString() + Path.GetExtension(patchFilePath);
+                string backupFilePath = Path.Combine(Properties.Settings.Default.BackupPath, Path.GetFileNameWithoutExtension(patchFilePath) + " " + string.Join("-", DateTime.Now.ToShortDateString().Split(Path.GetInvalidFileNameChars())) + Path.GetExtension(patchFilePath));
                 File.Copy(patchFilePath, backupFilePath, true);
                 if (BackupCreationFinished != null)
                     BackupCreationFinished(this, new FileChangedEventArgs(backupFilePath));

@@ -38,10 +38,10 @@ namespace DralaDor.PatchingSystem.FTP
         private void start()
         {
             onStarted();
-            if (UploadFile(filePath, ftpUploadInformations.User, ftpUploadInformations.Password, @"ftp://" + ftpUploadInformations.IPAddressOrHostName  + ftpUploadInformations.Path + Path.GetFileName(filePath)))
+            if (UploadFile(filePath, ftpUploadInformations.User, ftpUploadInformations.Password, @"ftp://" + ftpUploadInformations.IPAddressOrHostName + ":" + ftpUploadInformations.Port + ftpUploadInformations.Path + Path.GetFileName(filePath)))
             {
                 if (ftpUploadInformations.Backup)
-                    UploadFile(filePath, ftpUploadInformations.User, ftpUploadInformations.Password, @"ftp://" + ftpUploadInformations.IPAddressOrHostName + ftpUploadInformations.Path + "Backup/" + Path.GetFileNameWithoutExtension(filePath) + Path.GetExtension(filePath));
+                    UploadFile(filePath, ftpUploadInformations.User, ftpUploadInformations.Password, @"ftp://" + ftpUploadInformations.IPAddressOrHostName + ":" + ftpUploadInformations.Port + ftpUploadInformations.Path + "Backup/" + Path.GetFileNameWithoutExtension(filePath) + Path.GetExtension(filePath));
                 onFinished();
             }
             else
