@@ -239,7 +239,7 @@ namespace DralaDor.Forms
 			// 
 			// createPatchPatchFileDialog
 			// 
-			this.createPatchPatchFileDialog.DefaultExt = "quadavo";
+			this.createPatchPatchFileDialog.DefaultExt = "rhrps";
 			this.createPatchPatchFileDialog.Filter = Properties.Resources.PatchFileFilter;
 			this.createPatchPatchFileDialog.FilterIndex = 2;
 			this.createPatchPatchFileDialog.InitialDirectory = Properties.Settings.Default.PatchDestinationFolder;
