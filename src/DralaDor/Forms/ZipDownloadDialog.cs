@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Windows.Forms;
 
@@ -21,7 +20,10 @@ namespace DralaDor.Forms
 		/// <summary>
 		/// The chosen file; null when none was chosen.
 		/// </summary>
-		public FileInfo SelectedFile { get; private set; }
+		public FileInfo SelectedFile
+		{
+			get { return DialogResult == DialogResult.OK && fileList.SelectedIndex >= 0 ? files[fileList.SelectedIndex] : null; }
+		}
 		#endregion
 		#region Constructors
 		public ZipDownloadDialog(FileInfo[] files)
@@ -32,13 +34,6 @@ namespace DralaDor.Forms
 				fileList.Items.Add(file.Name);
 			if (files.Length != 0)
 				fileList.SelectedIndex = 0;
-		}
-		#endregion
-		#region Event Handlers
-		private void okButton_Click(object sender, EventArgs e)
-		{
-			if (fileList.SelectedIndex >= 0)
-				SelectedFile = files[fileList.SelectedIndex];
 		}
 		#endregion
 		#region Designer
@@ -75,7 +70,6 @@ namespace DralaDor.Forms
 			okButton.Size = new System.Drawing.Size(75, 23);
 			okButton.TabIndex = 1;
 			resources.ApplyResources(okButton, "okButton");
-			okButton.Click += okButton_Click;
 			// 
 			// cancelButton
 			// 
