@@ -182,7 +182,9 @@ namespace DralaDor.Forms
 			{
 				SafeInvoker.InvokeIfRequired(this, () =>
 				{
-					parent.mainBody.TabPages.Add(this);
+					// A file picked from a zip comes back here with the tab still shown.
+					if (!parent.mainBody.TabPages.Contains(this))
+						parent.mainBody.TabPages.Add(this);
 					parent.mainBody.SelectTab(this);
 					// Open websites in the browser, let the user pick a file from zip archives, else handle the file
 					if (e.Download is ProjectDownloader.Website)
