@@ -55,16 +55,19 @@ namespace DralaDor.Forms
 			#region Event Handlers
 			private void LoginTab_Enter(object sender, EventArgs e)
 			{
+				// Deferred until the tab switch that entered this tab is done: switching again
+				// inside it breaks the tab control under Mono.
 				if (parent.userSession != null)
-				{
-					parent.mainBody.TabPages.Remove(this);
-					parent.ChangeMainTab(parent.progressTab);
-					UserSession session = new UserSession(parent.userSession.Username, parent.userSession.Password);
-					session.UserSessionValidationFinished += UserSessionValidationFinished;
-					session.ConnectionFailed += UserSession_ConnectionFailed;
+					parent.BeginInvoke((Action)(() =>
+					{
+						parent.mainBody.TabPages.Remove(this);
+						parent.ChangeMainTab(parent.progressTab);
+						UserSession session = new UserSession(parent.userSession.Username, parent.userSession.Password);
+						session.UserSessionValidationFinished += UserSessionValidationFinished;
+						session.ConnectionFailed += UserSession_ConnectionFailed;
 
-					session.Validate();
-				}
+						session.Validate();
+					}));
 				parent.AcceptButton = nextButton;
 				parent.CancelButton = prevButton;
 			}

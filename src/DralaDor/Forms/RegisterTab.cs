@@ -64,16 +64,22 @@ namespace DralaDor.Forms
 				switch (e.ExitCode)
 				{
 					case ProjectSystem.Constants.MySQLExitCodes.AlreadyExists:
-						parent.ChangeMainTab(this);
-						MessageBox.Show(
-							string.Format(parent.resources.GetString("register_AlreadyExists_Text"), e.Username),
-							parent.resources.GetString("register_AlreadyExists_Title"),
-							MessageBoxButtons.OK,
-							MessageBoxIcon.Error);
+						SafeInvoker.InvokeIfRequired(parent, () =>
+						{
+							parent.ChangeMainTab(this);
+							MessageBox.Show(
+								string.Format(parent.resources.GetString("register_AlreadyExists_Text"), e.Username),
+								parent.resources.GetString("register_AlreadyExists_Title"),
+								MessageBoxButtons.OK,
+								MessageBoxIcon.Error);
+						});
 						break;
 					case ProjectSystem.Constants.MySQLExitCodes.EmptyField:
-						parent.ChangeMainTab(this);
-						emptyLabel.Visible = true;
+						SafeInvoker.InvokeIfRequired(parent, () =>
+						{
+							parent.ChangeMainTab(this);
+							emptyLabel.Visible = true;
+						});
 						break;
 					case ProjectSystem.Constants.MySQLExitCodes.Success:
 						if (keepLoggedInCheckBox.Checked)
