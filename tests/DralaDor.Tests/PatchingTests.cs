@@ -181,8 +181,8 @@ namespace DralaDor.Tests
             string wrong = file("wrong.other", new byte[4000]), target = Path.Combine(dir, "wrong.out");
 
             Assert.Equal("InvalidHash", apply(new PatchApplier(patch, wrong, target, true)));
-            Assert.StartsWith("InvalidHash,InvalidHash,Finished".Substring(0, 12), apply(new PatchApplier(patch, wrong, target, true), ignore: true));
-            Assert.EndsWith("Finished", apply(new PatchApplier(patch, wrong, target, true), ignore: true));
+            // Ignored, the wrong original and then the target fail their hashes, and the patching finishes.
+            Assert.Equal("InvalidHash,InvalidHash,Finished", apply(new PatchApplier(patch, wrong, target, true), ignore: true));
             Assert.Equal("Finished", apply(new PatchApplier(patch, wrong, target, false)));
         }
 
