@@ -100,9 +100,12 @@ namespace DralaDor.Tests
                 ((TextBox)field(tab, "modTextBox")).Text = mod;
                 ((TextBox)field(tab, "patchTextBox")).Text = Path.Combine(dir, "nightly.ups");
                 ((RadioButton)field(tab, "upsRadioButton")).Checked = true;
+                // The task's earlier patch is left as it is by the check of its path.
+                File.WriteAllBytes(Path.Combine(dir, "nightly.ups"), new byte[] { 7, 8, 9 });
                 form.DialogResult = DialogResult.OK;
                 form.Close();
                 Assert.True(form.IsDisposed);
+                Assert.Equal(new byte[] { 7, 8, 9 }, File.ReadAllBytes(Path.Combine(dir, "nightly.ups")));
 
                 var reopened = new OptionsForm(1);
                 Assert.Equal("nightly", ((ComboBox)field(reopened, "patchTaskComboBox")).Items[0]);

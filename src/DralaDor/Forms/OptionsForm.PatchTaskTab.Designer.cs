@@ -416,7 +416,7 @@ namespace DralaDor.Forms
                 return 
                     PatchingSystem.Utilities.CheckFilePermissions(FileAccess.Read, this.orgTextBox.Text, FileMode.Open) &&
                     PatchingSystem.Utilities.CheckFilePermissions(FileAccess.Read, this.modTextBox.Text, FileMode.Open) &&
-                    PatchingSystem.Utilities.CheckFilePermissions(FileAccess.Write, this.patchTextBox.Text, FileMode.Create);
+                    PatchingSystem.Utilities.CheckFilePermissions(FileAccess.Write, this.patchTextBox.Text, FileMode.OpenOrCreate);
             }
             #endregion
 
