@@ -169,6 +169,19 @@ namespace DralaDor.Tests
             Assert.Equal(Crc32Algorithm.Compute(patch, 0, patch.Length - 4), BitConverter.ToUInt32(patch, patch.Length - 4));
         }
 
+        [Fact]
+        public void UpsPatchAppliedToTheModifiedFileGivesBackTheOriginal()
+        {
+            foreach (object[] c in Cases().Where(c => (PatchingSystemType)c[0] == PatchingSystemType.UPS && ((byte[])c[1]).Length != 4000))
+            {
+                byte[] mod = (byte[])c[1];
+                string name = "back-" + mod.Length, modPath = file(name + ".mod", mod), patch = Path.Combine(dir, name + ".ups"), target = Path.Combine(dir, name + ".out");
+                Assert.Equal("Finished", create(new PatchCreator(patch, file(name + ".org", original()), modPath, PatchingSystemType.UPS)));
+                Assert.Equal("Finished", apply(new PatchApplier(patch, modPath, target, true)));
+                Assert.Equal(original(), File.ReadAllBytes(target));
+            }
+        }
+
         [Theory]
         [InlineData(PatchingSystemType.UPS)]
         [InlineData(PatchingSystemType.RHRPS)]

@@ -635,9 +635,9 @@ namespace DralaDor.PatchingSystem
         }
         private void onCreationProgressed(Block createdBlock, Stream modStream)
         {
-            // Progress during creation is measured on modStream, from 0 to its length, not on the
-            // patch file.
-            if (CreationProgressed != null) CreationProgressed(this, new BlockProcessedEventArgs(modStream.Length, modStream.Position, patchFile.Position - createdBlock.Length, createdBlock.Length));
+            // Progress during creation is measured on modStream, from 0 to its length (or to the
+            // end of a UPS hunk past it), not on the patch file.
+            if (CreationProgressed != null) CreationProgressed(this, new BlockProcessedEventArgs(Math.Max(modStream.Length, modStream.Position), modStream.Position, patchFile.Position - createdBlock.Length, createdBlock.Length));
         }
         private void onBlockCreationFinished()
         {

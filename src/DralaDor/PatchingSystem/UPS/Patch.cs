@@ -53,9 +53,9 @@ namespace DralaDor.PatchingSystem.UPS
             long orgFileLength = Utilities.vlDecode(vleBlock);
             vleBlock = Utilities.GetVLEBlock(patchReader);
             long modFileLength = Utilities.vlDecode(vleBlock);
+            long fileLength = modFileLength;
             if (orgFileLength != modFileLength)
             {
-                long fileLength;
                 if (orgFileReader.BaseStream.Length == orgFileLength)
                     fileLength = modFileLength;
                 else
@@ -79,10 +79,12 @@ namespace DralaDor.PatchingSystem.UPS
                 {
                     block = new Block(block.Offset, (int)(modFileWriter.BaseStream.Length - modFileWriter.BaseStream.Position));
                     block.Apply(patchReader, orgFileReader, modFileWriter);
-                    return;
+                    break;
                 }
                 onApplicationProgressed(block);
             }
+            // Hunks reaching past the chosen length hold only the other file's tail.
+            modFileWriter.BaseStream.SetLength(fileLength);
         }
 
         protected override HashCalculatedEventArgs getPatchHash(FileStream patchFile)
@@ -154,18 +156,19 @@ namespace DralaDor.PatchingSystem.UPS
 
         /// <summary>
         /// A hunk runs from the first differing byte to the next equal one, for which its closing
-        /// zero stands; the original reads as zeros past its end.
+        /// zero stands; each file reads as zeros past its end, so hunks cover the longer one.
         /// </summary>
         protected override BlockInformations getBlockInformations(MemoryStream orgStream, MemoryStream modStream)
         {
+            long length = Math.Max(orgStream.Length, modStream.Length);
             long offset = hunkEnd;
-            while (offset < modStream.Length && byteAt(orgStream, offset) == byteAt(modStream, offset))
+            while (offset < length && byteAt(orgStream, offset) == byteAt(modStream, offset))
                 offset++;
-            if (offset >= modStream.Length)
+            if (offset >= length)
                 return null;
 
             long position = offset;
-            while (position < modStream.Length && byteAt(orgStream, position) != byteAt(modStream, position))
+            while (position < length && byteAt(orgStream, position) != byteAt(modStream, position))
                 position++;
 
             var blockInformations = new BlockInformations { Offset = offset, Length = (int)(position - offset), Difference = offset - hunkEnd };
