@@ -56,10 +56,13 @@ namespace DralaDor.Forms
 			private void LoginTab_Enter(object sender, EventArgs e)
 			{
 				// Deferred until the tab switch that entered this tab is done: switching again
-				// inside it breaks the tab control under Mono.
+				// inside it breaks the tab control under Mono, which also enters the tab several
+				// times in one switch; only the first entry, which takes the tab away, validates.
 				if (parent.userSession != null)
 					parent.BeginInvoke((Action)(() =>
 					{
+						if (!parent.mainBody.TabPages.Contains(this))
+							return;
 						parent.mainBody.TabPages.Remove(this);
 						parent.ChangeMainTab(parent.progressTab);
 						UserSession session = new UserSession(parent.userSession.Username, parent.userSession.Password);
