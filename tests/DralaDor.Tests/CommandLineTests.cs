@@ -37,9 +37,10 @@ namespace DralaDor.Tests
             Assert.Equal(File.ReadAllBytes(mod), File.ReadAllBytes(target));
 
             // A wrong original fails verification, unless -s turns it off.
-            Assert.NotEqual(0, run("-a \"" + patch + "\" \"" + mod + "\" -o \"" + target + "\"", out output));
+            File.WriteAllBytes(org, new byte[] { 7, 7, 7, 7, 7, 7, 7, 7 });
+            Assert.NotEqual(0, run("-a \"" + patch + "\" \"" + org + "\" -o \"" + target + "\"", out output));
             Assert.Contains("0x", output);
-            Assert.Equal(0, run("-s -a \"" + patch + "\" \"" + mod + "\" -o \"" + target + "\"", out output));
+            Assert.Equal(0, run("-s -a \"" + patch + "\" \"" + org + "\" -o \"" + target + "\"", out output));
         }
 
         [Fact]
