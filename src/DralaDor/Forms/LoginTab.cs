@@ -93,6 +93,8 @@ namespace DralaDor.Forms
 				{
 					SafeInvoker.InvokeIfRequired(parent, () =>
 					{
+						// The kept session is no longer valid: entering the tab asks for a login.
+						parent.userSession = null;
 						parent.mainBody.TabPages.Add(this);
 						parent.ChangeMainTab(this);
 						errorLabel.Visible = true;
