@@ -11,12 +11,10 @@
 # routed by the URL's path; the host is ignored; other paths serve files by base name):
 #   PATH="$PWD/stubs:$PATH" http_proxy=http://127.0.0.1:8765 mono src/DralaDor/bin/Debug/net48/DralaDor.exe
 #
-# POST bodies are read RAW, not URL-decoded: the client concatenates
-# "project=" + JSON + "&username=" + name + "&password=" + HASH without encoding,
-# so fields are split off from the right (password, then username, rest is project).
+# POST bodies are form-encoded fields: project (JSON), username and password (the hash).
 import argparse, hashlib, json, mimetypes, os, sqlite3, zipfile
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from urllib.parse import urlsplit, unquote
+from urllib.parse import parse_qs, urlsplit, unquote
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 EMPTY_HASH = hashlib.sha256(b"").hexdigest()  # what ComputePasswordHash("") sends
@@ -88,13 +86,10 @@ def list_projects(con, author=None):
     return json.dumps(out)
 
 
-def parse_raw(body):
-    """Split 'project=JSON&username=U&password=H' (or 'username=U&password=H') from the right."""
-    rest, _, password = body.rpartition("&password=")
-    project, sep, username = rest.rpartition("&username=")
-    if not sep:
-        project, username = "", rest[len("username="):] if rest.startswith("username=") else ""
-    return project[len("project="):], username, password
+def parse_form(body):
+    """Read 'project=JSON&username=U&password=H' (or 'username=U&password=H') as a form."""
+    form = parse_qs(body, keep_blank_values=True)
+    return tuple(form.get(k, [""])[0] for k in ("project", "username", "password"))
 
 
 class Handler(BaseHTTPRequestHandler):
@@ -136,7 +131,7 @@ class Handler(BaseHTTPRequestHandler):
 
     def do_POST(self):
         body = self.rfile.read(int(self.headers.get("Content-Length") or 0)).decode("utf-8", "replace")
-        result = self.with_db(lambda con: post(con, self.route(), *parse_raw(body)))
+        result = self.with_db(lambda con: post(con, self.route(), *parse_form(body)))
         if result is None:
             return self.send_error(404)
         self.answer(*result)

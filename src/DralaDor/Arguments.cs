@@ -85,8 +85,8 @@ namespace DralaDor
                         case "c":
                             mode = Constants.Mode.Create;
                             // Consumes the next argument as the patching system name, matched
-                            // case-insensitively.
-                            if (!Enum.TryParse(args[++i], true, out patchingSystem))
+                            // case-insensitively; without one, Validate reports it missing.
+                            if (++i < args.Length && !Enum.TryParse(args[i], true, out patchingSystem))
                                 throw new ArgumentException(string.Format(Properties.Resources.InvalidPatchingSystem, args[i]));
                             break;
                         case "a":
@@ -94,8 +94,8 @@ namespace DralaDor
                             break;
                         case "o":
                             // Consumes the next argument as the output path; a repeated o keeps
-                            // the last one.
-                            outputFile = args[++i];
+                            // the last one, and without one Validate reports it missing.
+                            outputFile = ++i < args.Length ? args[i] : "";
                             break;
                         case "s":
                             verifyFiles = false;

@@ -33,7 +33,7 @@ namespace DralaDor.Tests
         /// <summary>
         /// Creates a patch as MainForm does and waits for its end; returns the event that ended it.
         /// </summary>
-        static string create(PatchCreator patchCreator, Action<PatchCreator> onStarted = null)
+        static string create(PatchCreator patchCreator, Action<PatchCreator> onStarted = null, bool cancelAtStart = false)
         {
             string result = null;
             var done = new ManualResetEvent(false);
@@ -43,11 +43,13 @@ namespace DralaDor.Tests
             if (onStarted != null)
                 patchCreator.BlockCreationStarted += (s, e) => onStarted(patchCreator);
             patchCreator.Start();
+            if (cancelAtStart)
+                patchCreator.Cancel();
             Assert.True(done.WaitOne(30000));
             return result;
         }
 
-        static string apply(PatchApplier patchApplier, bool ignore = false, Action<PatchApplier> onStarted = null)
+        static string apply(PatchApplier patchApplier, bool ignore = false, Action<PatchApplier> onStarted = null, bool cancelAtStart = false)
         {
             var results = new List<string>();
             var done = new ManualResetEvent(false);
@@ -58,6 +60,8 @@ namespace DralaDor.Tests
             if (onStarted != null)
                 patchApplier.BlockProcessingStarted += (s, e) => onStarted(patchApplier);
             patchApplier.Start();
+            if (cancelAtStart)
+                patchApplier.Cancel();
             Assert.True(done.WaitOne(30000));
             return string.Join(",", results);
         }
@@ -223,6 +227,10 @@ namespace DralaDor.Tests
 
             Assert.Equal("Finished", create(new PatchCreator(patch, org, file("cancel.mod", mod), PatchingSystemType.RHRPS)));
             Assert.Equal("Canceled", apply(new PatchApplier(patch, org, Path.Combine(dir, "cancel.out"), true), onStarted: applier => applier.Cancel()));
+
+            // Canceled right after the start, before the worker has read the patch.
+            Assert.Equal("Canceled", apply(new PatchApplier(patch, org, Path.Combine(dir, "cancel.out"), true), cancelAtStart: true));
+            Assert.Equal("Canceled", create(new PatchCreator(patch, org, file("cancel.mod", mod), PatchingSystemType.RHRPS), cancelAtStart: true));
         }
     }
 }

@@ -4,8 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using DralaDor.Forms;
 using DralaDor.ProjectSystem;
+using DralaDor.Properties;
 using Xunit;
 
 namespace DralaDor.Tests
@@ -132,6 +136,26 @@ namespace DralaDor.Tests
         }
 
         [Fact]
+        public void KeptLoginIsNotStoredInPlainText()
+        {
+            try
+            {
+                Settings.Default.Username = "fritz";
+                Settings.Default.Password = "kept secret";
+                Settings.Default.Save();
+                string[] configs = Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "user.config", SearchOption.AllDirectories).Select(File.ReadAllText).ToArray();
+                Assert.Contains(configs, config => config.Contains("fritz"));
+                Assert.DoesNotContain(configs, config => config.Contains("kept secret"));
+                Settings.Default.Reload();
+                SchedulingTests.runSta(() => Assert.Equal("kept secret", ((UserSession)SchedulingTests.field(new MainForm(), "userSession")).Password));
+            }
+            finally
+            {
+                Settings.Default.Reset();
+            }
+        }
+
+        [Fact]
         public void PublishedProjectShowsAsEntered()
         {
             UserSession carl = register("carl");
@@ -167,6 +191,42 @@ namespace DralaDor.Tests
         }
 
         [Fact]
+        public void EditedVersionsKeepTheirOwnValues()
+        {
+            Project edited = project("Edited", "a", "b", "c");
+            SchedulingTests.runSta(() =>
+            {
+                var tab = new MainForm.EditProjectTab(new MainForm(), edited);
+                var versions = (ComboBox)SchedulingTests.field(tab, "versionComboBox");
+                Action<string> click = handler => tab.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(tab, new object[] { null, EventArgs.Empty });
+                versions.SelectedIndex = 1;
+                click("editProjectRemoveVersionButton_Click");
+                Assert.Equal(new[] { "1.2.0 v2 c", "1.0.0 v0 a" }, edited.Versions.Select(v => v.VersionNumber + " " + v.Description + " " + v.Link));
+
+                // An emptied box and a number too long for an int read as 0.
+                ((TextBox)SchedulingTests.field(tab, "majorTextBox")).Text = "";
+                ((TextBox)SchedulingTests.field(tab, "minorTextBox")).Text = "99999999999";
+                versions.SelectedIndex = 1;
+                Assert.Equal("0.0.0", edited.Versions[0].VersionNumber.ToString());
+
+                // Only the digits 0 to 9 are typed.
+                var box = new TypedTextBox();
+                Assert.True(box.Type('7'));
+                Assert.False(box.Type('\u0663'));
+            });
+        }
+
+        class TypedTextBox : NumericTextBox
+        {
+            public bool Type(char key)
+            {
+                var e = new KeyPressEventArgs(key);
+                OnKeyPress(e);
+                return !e.Handled;
+            }
+        }
+
+        [Fact]
         public void DownloadsTellPagesFilesAndZipsApart()
         {
             Project demo = list(new ProjectListDownloader()).Single(p => p.Name == "Demo");
@@ -184,6 +244,9 @@ namespace DralaDor.Tests
             Assert.Equal(File.ReadAllBytes(Path.Combine(server.Files, "demo.ips")), File.ReadAllBytes(file.FullName));
             FileInfo[] entries = ((ProjectDownloader.ZipDownload)download("http://projects.example/demo.zip")).FileEntries;
             Assert.Equal(new[] { "demo.ips", "readme.txt" }, entries.Select(f => f.Name).OrderBy(n => n));
+
+            var missing = new ProjectDownloader(demo, new ProjectSystem.Version { Link = "http://projects.example/missing.ips" });
+            Assert.NotNull(wait<EventArgs>(h => missing.DownloadFailed += (s, e) => h(e), missing.Start));
         }
 
         [Fact]
@@ -195,6 +258,8 @@ namespace DralaDor.Tests
             {
                 var downloader = new ProjectListDownloader();
                 Assert.NotNull(wait<EventArgs>(h => downloader.DownloadFailed += (s, e) => h(e), downloader.Start));
+                var creator = new UserCreator("gina", "secret");
+                Assert.NotNull(wait<EventArgs>(h => creator.ConnectionFailed += (s, e) => h(e), creator.Start));
             }
             finally
             {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Web.Script.Serialization;
@@ -41,7 +42,7 @@ namespace DralaDor.Tests
             Settings.Default.Reset();
         }
 
-        static object field(object owner, string name)
+        internal static object field(object owner, string name)
         {
             return owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
         }
@@ -61,7 +62,7 @@ namespace DralaDor.Tests
             return thread;
         }
 
-        static void runSta(Action action)
+        internal static void runSta(Action action)
         {
             Exception error = null;
             var done = new ManualResetEvent(false);
@@ -119,6 +120,29 @@ namespace DralaDor.Tests
 
             PatchTask saved = Settings.Default.Tasks[0];
             Assert.Equal(new object[] { "nightly", PatchingSystem.Constants.PatchingSystem.UPS, DayOfWeek.Wednesday }, new object[] { saved.Name, saved.PatchingSystem, ((WeeklyTimeScheduler)saved.TimeScheduler).DayOfWeek });
+        }
+
+        [Fact]
+        public void DeletingATaskRemovesItsOwnEntry()
+        {
+            Settings.Default.Tasks = new List<PatchTask>
+            {
+                new PatchTask(true, "x", org, mod, "p", PatchingSystem.Constants.PatchingSystem.IPS, new DailyTimeScheduler("7:05")),
+                new PatchTask(true, "y", org, mod, "p", PatchingSystem.Constants.PatchingSystem.IPS, new DailyTimeScheduler("7:05")),
+                new PatchTask(true, "x", org, mod, "p", PatchingSystem.Constants.PatchingSystem.IPS, new DailyTimeScheduler("7:05"))
+            };
+            runSta(() =>
+            {
+                var form = new OptionsForm(1);
+                var comboBox = (ComboBox)field(form, "patchTaskComboBox");
+                var tabs = (IList)field(form, "patchTaskTabs");
+                comboBox.SelectedIndex = 2;
+                object deleted = tabs[2];
+                deleted.GetType().GetMethod("deleteButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(deleted, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { "x", "y", OptionsFormStrings.AddTask }, comboBox.Items.Cast<string>());
+                Assert.Equal(2, tabs.Count);
+                form.Dispose();
+            });
         }
 
         [Fact]

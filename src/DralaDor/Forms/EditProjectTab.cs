@@ -108,9 +108,9 @@ namespace DralaDor.Forms
 				if (versionComboBox.SelectedIndex >= 0)
 				{
 					project.Versions[versionComboBox.SelectedIndex].VersionNumber = new System.Version(
-						Int32.Parse(majorTextBox.Text),
-						Int32.Parse(minorTextBox.Text),
-						Int32.Parse(buildTextBox.Text));
+						majorTextBox.Value,
+						minorTextBox.Value,
+						buildTextBox.Value);
 
 					project.Versions[versionComboBox.SelectedIndex].Description = versionDescriptionTextBox.Text;
 					project.Versions[versionComboBox.SelectedIndex].Link = versionLinkTextBox.Text;
@@ -132,9 +132,9 @@ namespace DralaDor.Forms
 				{
 					var version = project.Versions[versionComboBox.SelectedIndex];
 
-					if (sender == majorTextBox) version.Major = Int32.Parse(majorTextBox.Text);
-					else if (sender == minorTextBox) version.Minor = Int32.Parse(minorTextBox.Text);
-					else version.Build = Int32.Parse((sender as TextBox).Text);
+					if (sender == majorTextBox) version.Major = majorTextBox.Value;
+					else if (sender == minorTextBox) version.Minor = minorTextBox.Value;
+					else version.Build = (sender as NumericTextBox).Value;
 
 					versionComboBox.Items[versionComboBox.SelectedIndex] = version.VersionNumber.ToString();
 				}
@@ -148,9 +148,9 @@ namespace DralaDor.Forms
 					version.Link = versionLinkTextBox.Text;
 					version.Description = versionDescriptionTextBox.Text;
 					version.VersionNumber = new System.Version(
-						Int32.Parse(majorTextBox.Text),
-						Int32.Parse(minorTextBox.Text),
-						Int32.Parse(buildTextBox.Text));
+						majorTextBox.Value,
+						minorTextBox.Value,
+						buildTextBox.Value);
 
 					versionComboBox.Items[currentComboBoxIndex] = version.VersionNumber.ToString();
 				}
@@ -184,6 +184,8 @@ namespace DralaDor.Forms
 					List<Version> versions = new List<Version>(project.Versions);
 					versions.RemoveAt(versionComboBox.SelectedIndex);
 					project.Versions = versions.ToArray();
+					// The shown values belong to the removed version: no other version takes them.
+					currentComboBoxIndex = -1;
 					loadVersions();
 				}
 			}

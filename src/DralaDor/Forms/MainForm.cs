@@ -32,7 +32,7 @@ namespace DralaDor.Forms
 			if (WindowState != FormWindowState.Normal)
 			{
 				// Save window position & size
-				Properties.Settings.Default.MainWindowSize = RestoreBounds.Size;
+				Properties.Settings.Default.MainWindowSize = RestoreBounds.Size - SizeFromClientSize(Size.Empty);
 				Properties.Settings.Default.MainWindowLocation = RestoreBounds.Location;
 			}
 			else
@@ -138,8 +138,11 @@ namespace DralaDor.Forms
 		}
 		private void noInternetConnection(object sender, EventArgs e)
 		{
-			MessageBox.Show(resources.GetString("noInternetConnectionMessage"), resources.GetString("noInternetConnectionTitle"), MessageBoxButtons.OK, MessageBoxIcon.Error);
-			SafeInvoker.InvokeIfRequired(this, () => ChangeMainTab(mainMenuTab));
+			SafeInvoker.InvokeIfRequired(this, () =>
+			{
+				MessageBox.Show(this, resources.GetString("noInternetConnectionMessage"), resources.GetString("noInternetConnectionTitle"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				ChangeMainTab(mainMenuTab);
+			});
 		}
 		private void showProjects_ProjectsDownloaderFinished(object sender, ProjectListDownloaderFinishedEventArgs e)
 		{
@@ -425,16 +428,17 @@ namespace DralaDor.Forms
 		#region Dialogs
 		void showOptionsDialog(int tabIndex)
 		{
-			switch (new OptionsForm(tabIndex).ShowDialog())
-			{
-				case DialogResult.Retry:
-					Properties.Settings.Default.Reset();
-					Application.Restart();
-					break;
-				case DialogResult.OK:
-					Application.Restart();
-					break;
-			}
+			using (OptionsForm optionsForm = new OptionsForm(tabIndex))
+				switch (optionsForm.ShowDialog())
+				{
+					case DialogResult.Retry:
+						Properties.Settings.Default.Reset();
+						Application.Restart();
+						break;
+					case DialogResult.OK:
+						Application.Restart();
+						break;
+				}
 		}
 		#endregion
 	}

@@ -174,7 +174,7 @@ namespace DralaDor.Forms
                 Mini_Patcher.timeout,
                 this.resources.GetString("FtpFailedTitle"),
                 this.resources.GetString("FtpFailedText"),
-                ToolTipIcon.Info);
+                ToolTipIcon.Error);
             exit();
         }
 

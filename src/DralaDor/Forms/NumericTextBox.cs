@@ -6,8 +6,8 @@ using System.Media;
 namespace DralaDor.Forms
 {
     /// <summary>
-    /// Filters typed keys only; pasted text is not checked, so Value can still meet text that will
-    /// not parse.
+    /// Filters typed keys only; pasted text is not checked, so Value can still meet text that is
+    /// no number.
     /// </summary>
     public class NumericTextBox : TextBox
     {
@@ -20,15 +20,16 @@ namespace DralaDor.Forms
         #region Properties (2) 
 
         /// <summary>
-        /// Empty text reads as 0; any other text goes to int.Parse, which throws on spaces or
-        /// non-digits.
+        /// The digits without spaces; empty text, other characters or a number too large for an
+        /// int read as 0.
         /// </summary>
         public int Value
         {
             get
             {
-                if(string.IsNullOrEmpty(this.Text))return 0;
-                else return int.Parse(this.Text);
+                int value;
+                int.TryParse(this.Text.Replace(" ", ""), NumberStyles.None, CultureInfo.InvariantCulture, out value);
+                return value;
             }
         }
 
@@ -63,8 +64,8 @@ namespace DralaDor.Forms
 
             string keyInput = e.KeyChar.ToString();
 
-            // Char.IsDigit accepts Unicode digits beyond 0 through 9.
-            if (Char.IsDigit(e.KeyChar))
+            // Only 0 through 9, the digits that Value reads.
+            if (e.KeyChar >= '0' && e.KeyChar <= '9')
             {
                 // Digits are OK
             }

@@ -228,9 +228,9 @@ namespace DralaDor.Forms
         {
             this.patchTaskTabs.Remove(sender as PatchTaskTab);
             this.patchTasksTabControl.TabPages.Remove(sender as PatchTaskTab);
-            // This removes the combo's selected item. That matches the deleted tab because only
+            // This removes the combo's selected entry. That matches the deleted tab because only
             // the selected task's tab is ever shown.
-            this.patchTaskComboBox.Items.Remove(this.patchTaskComboBox.SelectedItem);
+            this.patchTaskComboBox.Items.RemoveAt(this.patchTaskComboBox.SelectedIndex);
 
             if (this.patchTaskComboBox.Items.Count > 1)
             {

@@ -47,11 +47,13 @@ namespace DralaDor.Forms
 			}
 			private void nextButton_Click(object sender, EventArgs e)
 			{
+				errorLabel.Visible = emptyLabel.Visible = false;
 				if (secondPasswordTextBox.Text == passwordTextBox.Text)
 				{
 					parent.ChangeMainTab(parent.progressTab);
 					DralaDor.ProjectSystem.UserCreator userCreator = new DralaDor.ProjectSystem.UserCreator(usernameTextBox.Text, passwordTextBox.Text);
 					userCreator.UserCreatorFinished += userCreatorFinished;
+					userCreator.ConnectionFailed += parent.noInternetConnection;
 					userCreator.Start();
 				}
 				else

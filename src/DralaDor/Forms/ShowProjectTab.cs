@@ -119,6 +119,7 @@ namespace DralaDor.Forms
 					ProjectDownloader downloader = new ProjectDownloader(projects[projectList.SelectedIndex], projects[projectList.SelectedIndex].Versions[versionComboBox.SelectedIndex]);
 					downloader.DownloadFinished += downloadFinished;
 					downloader.Finished += downloaderFinished;
+					downloader.DownloadFailed += parent.noInternetConnection;
 					downloader.Start();
 				}
 			}
@@ -194,6 +195,7 @@ namespace DralaDor.Forms
 						ZipDownloadDialog zipDownloadDialog = new ZipDownloadDialog((e.Download as ProjectDownloader.ZipDownload).FileEntries);
 						zipDownloadDialog.FormClosed += zipDialog_FormClosed;
 						zipDownloadDialog.ShowDialog();
+						zipDownloadDialog.Dispose();
 					}
 					else if (e.Download is ProjectDownloader.FileDownload)
 					{

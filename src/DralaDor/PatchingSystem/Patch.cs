@@ -102,7 +102,7 @@ namespace DralaDor.PatchingSystem
 
             // Opened with ReadWrite sharing so verifyInputFiles can open a second read handle on
             // the same file by name.
-            using (patchFile = new FileStream(filePath, FileMode.Open, FileAccess.ReadWrite, FileShare.ReadWrite))
+            using (patchFile = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (patchReader = new BinaryReader(patchFile))
                 if (!verifyFiles || verifyInputFiles(orgFilePath))
                 {
@@ -437,9 +437,9 @@ namespace DralaDor.PatchingSystem
                     {
                         length++;
 
-                        // Unlike the branch with both streams, there is no IPS cap check here, so
-                        // reaching the cap leaves through the loop condition and the rewind below.
-                        if (!(modStream.Position < (modStream.Length)))
+                        // As in the branch with both streams, reaching the IPS cap ends the block
+                        // here, with nothing extra read to rewind.
+                        if (!(modStream.Position < (modStream.Length)) || (PatchingSystem == Constants.PatchingSystem.IPS && !(length < ushort.MaxValue)))
                         {
                             return new BlockInformations
                             {
@@ -471,7 +471,7 @@ namespace DralaDor.PatchingSystem
 
                         // When the format supports RLE, the literal block stops just before a run
                         // of MinRLELength equal bytes, so that run becomes its own RLE block.
-                        if (modStream.Position == modStream.Length || (SupportsRLE && detectRLEBlock(modStream)))
+                        if (modStream.Position == modStream.Length || (SupportsRLE && detectRLEBlock(modStream)) || (PatchingSystem == Constants.PatchingSystem.IPS && !(length < ushort.MaxValue)))
                         {
                             return new BlockInformations
                             {

@@ -16,6 +16,7 @@ namespace DralaDor.PatchingSystem
         private string modFilePath;
 
         private bool verifyFiles;
+        private bool cancellationPending;
 
         private int percentage;
 
@@ -48,7 +49,7 @@ namespace DralaDor.PatchingSystem
         /// Re-reads the patch header on every access.
         /// </summary>
         public Constants.PatchingSystem PatchingSystem { get { return Utilities.VerifyPatchFile(patchFilePath); } }
-        public bool CancellationPending { get { return patch.ApplicationCancellationPending; } }
+        public bool CancellationPending { get { return cancellationPending; } }
         public string OrgFilePath { get { return orgFilePath; } }
         public string ModFilePath { get { return modFilePath; } }
 
@@ -86,9 +87,13 @@ namespace DralaDor.PatchingSystem
         // Requests the cancellation of the running application.
         public void Cancel()
         {
-            // Throws NullReferenceException if called before the background thread has created the
-            // patch.
-            patch.ApplicationCancellationPending = true;
+            // Before the background thread has created the patch, start hands the request on.
+            lock (this)
+            {
+                cancellationPending = true;
+                if (patch != null)
+                    patch.ApplicationCancellationPending = true;
+            }
         }
 
         // Starts the application on a background thread.
@@ -109,7 +114,12 @@ namespace DralaDor.PatchingSystem
         {
             // The patch is created on the worker thread, so patch stays null briefly after Start
             // returns.
-            patch = getPatch(patchFilePath);
+            lock (this)
+            {
+                patch = getPatch(patchFilePath);
+                if (patch != null)
+                    patch.ApplicationCancellationPending = cancellationPending;
+            }
 
 
             if (patch != null)

@@ -19,6 +19,7 @@ namespace DralaDor.PatchingSystem
         private int percentage;
 
         private Patch patch;
+        private bool cancellationPending;
         private Constants.PatchingSystem patchingSystem;
         #endregion
 
@@ -45,7 +46,7 @@ namespace DralaDor.PatchingSystem
         public string OrgFilePath { get { return orgFilePath; } }
         public string ModFilePath { get { return modFilePath; } }
         public Constants.PatchingSystem PatchingSystem { get { return patchingSystem; } }
-        public bool CancellationPending { get { return patch.CreationCancellationPending; } }
+        public bool CancellationPending { get { return cancellationPending; } }
         public int Percentage { get { return percentage; } }
         #endregion
 
@@ -78,15 +79,26 @@ namespace DralaDor.PatchingSystem
 
         public void Cancel()
         {
-            // Throws NullReferenceException if called before start has created the patch.
-            patch.CreationCancellationPending = true;
+            // Before start has created the patch, start hands the request on.
+            lock (this)
+            {
+                cancellationPending = true;
+                if (patch != null)
+                    patch.CreationCancellationPending = true;
+            }
         }
         
         #region CreationMethods
         private void start()
         {
+            lock (this)
+            {
+                patch = getPatch();
+                if (patch != null)
+                    patch.CreationCancellationPending = cancellationPending;
+            }
             // If no patch is created, nothing happens and no event is raised.
-            if ((patch = getPatch()) != null)
+            if (patch != null)
             {
                 patch.TooLongFileDetected += new FileTooLongEventHandler(onTooLongFileDetected);
                 patch.MagicBytesWritten += new EventHandler(onMagicBytesWritten);

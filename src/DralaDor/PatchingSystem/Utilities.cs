@@ -57,15 +57,15 @@ namespace DralaDor.PatchingSystem
         /// <returns>Der dekodierte datei-Offset bzw. die Dateilänge.</returns>
         public static long vlDecode(byte[] vleBlock)
         {
-            int result = 0;
+            long result = 0;
             int shift = 0;
             int index = 0;
             while (true)
             {
-                result += (vleBlock[index] & 0x7f) << shift;
+                result += (long)(vleBlock[index] & 0x7f) << shift;
                 if ((vleBlock[index] & 0x80) != 0) break;
                 shift += 7;
-                result += 1 << shift;
+                result += 1L << shift;
                 index++;
             }
             return result;

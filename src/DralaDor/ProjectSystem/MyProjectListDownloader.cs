@@ -22,7 +22,7 @@ namespace DralaDor.ProjectSystem
             using (WebClient wc = new WebClient())
             {
                 wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                string JSON = wc.UploadString(getMyProjectsPage, "username=" + userSession.Username + "&password=" + userSession.PasswordHash);
+                string JSON = wc.UploadString(getMyProjectsPage, "username=" + WebUtility.UrlEncode(userSession.Username) + "&password=" + userSession.PasswordHash);
                 return new JavaScriptSerializer().Deserialize<Project[]>(JSON);
             }
         }

@@ -33,6 +33,7 @@ namespace DralaDor.ProjectSystem
 
         public event ProjectDownloaderDownloadFinishedEventHandler DownloadFinished;
         public event ProjectDownloaderFinishedEventHandler Finished;
+        public event EventHandler DownloadFailed;
 
         public ProjectDownloader(Project project, Version version)
         {
@@ -51,85 +52,92 @@ namespace DralaDor.ProjectSystem
         private void start()
         {
             Download download = null;
-            if (Utilities.GetURLType(version.Link).ToLower().Contains("text/html"))
+            try
             {
-                download = new Website()
+                if (Utilities.GetURLType(version.Link).ToLower().Contains("text/html"))
                 {
-                    Url = version.Link
-                };
-            }
-            else
-            {
-                using (MemoryStream memStream = new MemoryStream())
-                {
-                    using (WebClient wc = new WebClient())
+                    download = new Website()
                     {
-                        byte[] buff = wc.DownloadData(version.Link);
-                        memStream.Write(buff, 0, buff.Length);
-
-                        ProjectDownloaderDownloadFinishedEventArgs projectDe_args = new ProjectDownloaderDownloadFinishedEventArgs(Path.Combine(Utilities.GetDownloadsPath(), Utilities.GetFileName(version.Link)), project, version);
-                        OnDownloadFinished(projectDe_args);
-
-                        new FileInfo(projectDe_args.DownloadPath).Directory.Create();
-                        using (FileStream fileStream = System.IO.File.Create(projectDe_args.DownloadPath))
+                        Url = version.Link
+                    };
+                }
+                else
+                {
+                    using (MemoryStream memStream = new MemoryStream())
+                    {
+                        using (WebClient wc = new WebClient())
                         {
-                            memStream.WriteTo(fileStream);
+                            byte[] buff = wc.DownloadData(version.Link);
+                            memStream.Write(buff, 0, buff.Length);
 
-                            try
+                            ProjectDownloaderDownloadFinishedEventArgs projectDe_args = new ProjectDownloaderDownloadFinishedEventArgs(Path.Combine(Utilities.GetDownloadsPath(), Utilities.GetFileName(version.Link)), project, version);
+                            OnDownloadFinished(projectDe_args);
+
+                            new FileInfo(projectDe_args.DownloadPath).Directory.Create();
+                            using (FileStream fileStream = System.IO.File.Create(projectDe_args.DownloadPath))
                             {
-                                using (ZipFile zip = new ZipFile(fileStream))
+                                memStream.WriteTo(fileStream);
+
+                                try
                                 {
-                                    string folder = Path.Combine(Path.GetDirectoryName(projectDe_args.DownloadPath), Path.GetFileNameWithoutExtension(projectDe_args.DownloadPath));
-
-                                    string root = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-                                    Directory.CreateDirectory(folder);
-
-                                    foreach (ZipEntry entry in zip)
+                                    using (ZipFile zip = new ZipFile(fileStream))
                                     {
-                                        string target = Path.GetFullPath(Path.Combine(folder, entry.Name));
-                                        if (!target.StartsWith(root, StringComparison.OrdinalIgnoreCase))
-                                            continue;
+                                        string folder = Path.Combine(Path.GetDirectoryName(projectDe_args.DownloadPath), Path.GetFileNameWithoutExtension(projectDe_args.DownloadPath));
 
-                                        if (entry.IsDirectory)
-                                        {
-                                            Directory.CreateDirectory(target);
-                                            continue;
-                                        }
-                                        if (!entry.IsFile)
-                                            continue;
+                                        string root = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                                        Directory.CreateDirectory(folder);
 
-                                        Directory.CreateDirectory(Path.GetDirectoryName(target));
-                                        using (Stream input = zip.GetInputStream(entry))
-                                        using (FileStream output = System.IO.File.Create(target))
+                                        foreach (ZipEntry entry in zip)
                                         {
-                                            input.CopyTo(output);
+                                            string target = Path.GetFullPath(Path.Combine(folder, entry.Name));
+                                            if (!target.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+                                                continue;
+
+                                            if (entry.IsDirectory)
+                                            {
+                                                Directory.CreateDirectory(target);
+                                                continue;
+                                            }
+                                            if (!entry.IsFile)
+                                                continue;
+
+                                            Directory.CreateDirectory(Path.GetDirectoryName(target));
+                                            using (Stream input = zip.GetInputStream(entry))
+                                            using (FileStream output = System.IO.File.Create(target))
+                                            {
+                                                input.CopyTo(output);
+                                            }
+                                            System.IO.File.SetLastWriteTime(target, entry.DateTime);
                                         }
-                                        System.IO.File.SetLastWriteTime(target, entry.DateTime);
+
+                                        FileInfo[] fileEntries = new DirectoryInfo(folder).GetFiles("*", SearchOption.AllDirectories);
+                                        download = new ZipDownload()
+                                        {
+                                            FileEntries = fileEntries
+                                        };
                                     }
-
-                                    FileInfo[] fileEntries = new DirectoryInfo(folder).GetFiles("*", SearchOption.AllDirectories);
-                                    download = new ZipDownload()
+                                }
+                                catch
+                                {
+                                    download = new FileDownload()
                                     {
-                                        FileEntries = fileEntries
+                                        File = new FileInfo(projectDe_args.DownloadPath)
                                     };
                                 }
                             }
-                            catch
+                            if (download is ZipDownload)
                             {
-                                download = new FileDownload()
-                                {
-                                    File = new FileInfo(projectDe_args.DownloadPath)
-                                };
+                                File.Delete(projectDe_args.DownloadPath);
                             }
-                        }
-                        if (download is ZipDownload)
-                        {
-                            File.Delete(projectDe_args.DownloadPath);
                         }
                     }
                 }
+                OnFinished(new ProjectDownloaderFinishedEventArgs(download));
             }
-            OnFinished(new ProjectDownloaderFinishedEventArgs(download));
+            catch
+            {
+                onDownloadFailed();
+            }
         }
 
         protected virtual void OnDownloadFinished(ProjectDownloaderDownloadFinishedEventArgs e)
@@ -140,6 +148,12 @@ namespace DralaDor.ProjectSystem
         protected virtual void OnFinished(ProjectDownloaderFinishedEventArgs e)
         {
             Finished(this, e);
+        }
+
+        private void onDownloadFailed()
+        {
+            if (DownloadFailed != null)
+                DownloadFailed(this, EventArgs.Empty);
         }
     }
 

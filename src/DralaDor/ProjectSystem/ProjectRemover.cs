@@ -36,7 +36,7 @@ namespace DralaDor.ProjectSystem
             {
                 string projectJson = new JavaScriptSerializer().Serialize(project);
                 wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                string result = wc.UploadString(removeProjectPage, "project=" + projectJson + "&username=" + userSession.Username + "&password=" + userSession.PasswordHash);
+                string result = wc.UploadString(removeProjectPage, "project=" + WebUtility.UrlEncode(projectJson) + "&username=" + WebUtility.UrlEncode(userSession.Username) + "&password=" + userSession.PasswordHash);
                 exitCode = bool.Parse(result);
             }
             return exitCode;

@@ -12,6 +12,7 @@ namespace DralaDor.ProjectSystem
         private Constants.MySQLExitCodes mySQLExitCode;
 
         public event UserCreatorFinishedEventHandler UserCreatorFinished;
+        public event EventHandler ConnectionFailed;
 
         public UserCreator(string username, string password)
         {
@@ -34,7 +35,7 @@ namespace DralaDor.ProjectSystem
             using (WebClient wc = new WebClient())
             {
                 wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                string result = wc.UploadString(createUserPage, "username=" + username + "&password=" + hashedPassword);
+                string result = wc.UploadString(createUserPage, "username=" + WebUtility.UrlEncode(username) + "&password=" + hashedPassword);
                 mySQLExitCode = (Constants.MySQLExitCodes)int.Parse(result);
             }
 
@@ -43,8 +44,21 @@ namespace DralaDor.ProjectSystem
 
         private void start()
         {
-            mySQLExitCode = CreateUser(password, username);
-            onUserCreatorFinished();
+            try
+            {
+                mySQLExitCode = CreateUser(password, username);
+                onUserCreatorFinished();
+            }
+            catch
+            {
+                onConnectionFailed();
+            }
+        }
+
+        private void onConnectionFailed()
+        {
+            if (ConnectionFailed != null)
+                ConnectionFailed(this, EventArgs.Empty);
         }
 
         private void onUserCreatorFinished()

@@ -56,7 +56,7 @@ namespace DralaDor.ProjectSystem
             using (WebClient wc = new WebClient())
             {
                 wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
-                string result = wc.UploadString(validateUserPage, "username=" + username + "&password=" + Utilities.ComputePasswordHash(password));
+                string result = wc.UploadString(validateUserPage, "username=" + WebUtility.UrlEncode(username) + "&password=" + Utilities.ComputePasswordHash(password));
                 return bool.Parse(result);
             }
         }

@@ -59,11 +59,11 @@ namespace DralaDor.ProjectSystem
                         }
                         else if (resp.Headers["Location"] != null)
                         {
-                            Path.GetFileName(resp.Headers["Location"]);
+                            fileName = Path.GetFileName(resp.Headers["Location"]);
                         }
                         else if (Path.GetFileName(url).Contains("?") || Path.GetFileName(url).Contains("="))
                         {
-                            Path.GetFileName(resp.ResponseUri.ToString());
+                            fileName = Path.GetFileName(resp.ResponseUri.AbsolutePath);
                         }
                     }
                 }

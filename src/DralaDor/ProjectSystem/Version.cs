@@ -20,7 +20,7 @@ namespace DralaDor.ProjectSystem
             {
                 Major = value.Major;
                 Minor = value.Minor;
-                Build = value.Build;
+                Build = Math.Max(value.Build, 0);
             }
         }
 

@@ -1,7 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Drawing;
 using System.Globalization;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using DralaDor.PatchingSystem;
 using DralaDor.PatchingSystem.FTP;
@@ -90,11 +93,19 @@ namespace DralaDor.Properties
             set { this["Username"] = value; }
         }
 
+        /// <summary>
+        /// Stored encrypted for the current user; a stored value that does not decrypt reads as
+        /// none, so the login is asked for again.
+        /// </summary>
         [UserScopedSetting, DefaultSettingValue("")]
         public string Password
         {
-            get { return (string)this["Password"]; }
-            set { this["Password"] = value; }
+            get
+            {
+                try { return (string)this["Password"] == "" ? "" : Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String((string)this["Password"]), null, DataProtectionScope.CurrentUser)); }
+                catch { return ""; }
+            }
+            set { this["Password"] = value == "" ? "" : Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser)); }
         }
 
         [UserScopedSetting, DefaultSettingValue("Ask")]

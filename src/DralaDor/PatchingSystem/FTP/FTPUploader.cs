@@ -77,11 +77,11 @@ namespace DralaDor.PatchingSystem.FTP
                 ftpRequest = (FtpWebRequest)WebRequest.Create(ftpServer + path + fileName);
                 ftpRequest.Method = WebRequestMethods.Ftp.UploadFile;
                 ftpRequest.Credentials = new NetworkCredential(userName, password);
-                using (Stream ftpRequestStream = ftpRequest.GetRequestStream())
+                using (FileStream fileInput = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
-                    using (FileStream fileInput = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    ftpRequest.ContentLength = fileInput.Length;
+                    using (Stream ftpRequestStream = ftpRequest.GetRequestStream())
                     {
-                        ftpRequest.ContentLength = fileInput.Length;
                         fileInput.CopyTo(ftpRequestStream);
                     }
                 }
