@@ -243,7 +243,9 @@ namespace DralaDor.Forms
 			}
 			protected void ProjectEditor_ConnectionFailed(object sender, EventArgs e)
 			{
-				if (MessageBox.Show(parent.resources.GetString("noInternetConnectionMessage"), parent.resources.GetString("noInternetConnectionTitle"), MessageBoxButtons.RetryCancel, MessageBoxIcon.Error) == DialogResult.Retry)
+				DialogResult result = DialogResult.None;
+				SafeInvoker.InvokeIfRequired(parent, () => result = MessageBox.Show(parent, parent.resources.GetString("noInternetConnectionMessage"), parent.resources.GetString("noInternetConnectionTitle"), MessageBoxButtons.RetryCancel, MessageBoxIcon.Error));
+				if (result == DialogResult.Retry)
 					(sender as ProjectEditor).Start();
 				else
 					SafeInvoker.InvokeIfRequired(parent, () =>
