@@ -102,7 +102,8 @@ namespace DralaDor.Properties
         {
             get
             {
-                try { return (string)this["Password"] == "" ? "" : Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String((string)this["Password"]), null, DataProtectionScope.CurrentUser)); }
+                string stored = (string)this["Password"];
+                try { return stored == "" ? "" : Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stored), null, DataProtectionScope.CurrentUser)); }
                 catch { return ""; }
             }
             set { this["Password"] = value == "" ? "" : Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser)); }
