@@ -32,16 +32,16 @@ namespace DralaDor.PatchingSystem
         {
             get
             {
-                string[] _expectedHashes = new string[expectedHashes.Length];
+                string[] expectedHashStrings = new string[expectedHashes.Length];
                 for (int i = 0; i < expectedHashes.Length; i++)
                 {
                     string hash = "";
                     foreach (byte b in expectedHashes[i])
                         hash += b.ToString("X2");
-                    _expectedHashes[i] = hash;
+                    expectedHashStrings[i] = hash;
                 }
 
-                return _expectedHashes;
+                return expectedHashStrings;
             }
         }
 

@@ -44,7 +44,7 @@ namespace DralaDor.PatchingSystem
         public bool CreationCancellationPending { set { creationCancellationPending = value; } get { return creationCancellationPending; } }
         #endregion
 
-        #region Abstract Proberties
+        #region Abstract Properties
         public abstract Constants.PatchingSystem PatchingSystem { get; }
         public abstract bool SupportsRLE { get; }
         #endregion

@@ -43,7 +43,7 @@ namespace DralaDor.PatchingSystem
         #endregion
         #endregion
 
-        #region Poperties
+        #region Properties
         public string PatchFilePath { get { return patchFilePath; } }
         /// <summary>
         /// Re-reads the patch header on every access.

@@ -18,13 +18,13 @@ namespace DralaDor.PatchingSystem
         public static byte[] GetVLEBlock(BinaryReader patchFileReader)
         {
             List<byte> vleBlock = new List<byte>();
-            byte x;
+            byte vleByte;
             do
             {
-                x = patchFileReader.ReadByte();
-                vleBlock.Add(x);
+                vleByte = patchFileReader.ReadByte();
+                vleBlock.Add(vleByte);
             }
-            while (x < 128);
+            while (vleByte < 128);
             return vleBlock.ToArray();
         }
 

@@ -24,8 +24,7 @@ namespace DralaDor.PatchingSystem.IPS
         public static byte[] GetOffset(long offset)
         {
             byte[] bytes = GetSize(offset);
-            bytes = new byte[] { (byte)((offset & 0xFF0000) >> 16), bytes[0], bytes[1] };
-            return bytes;
+            return new byte[] { (byte)((offset & 0xFF0000) >> 16), bytes[0], bytes[1] };
         }
 
         /// <summary>

@@ -22,10 +22,10 @@ namespace DralaDor.PatchingSystem.UPS
             List<byte> patchData = new List<byte>();
             orgFileReader.BaseStream.Position += Offset;
             modFileWriter.BaseStream.Position += Offset;
-            byte gameData;
-            while ((gameData = patchFileReader.ReadByte()) != 0)
+            byte patchByte;
+            while ((patchByte = patchFileReader.ReadByte()) != 0)
             {
-                patchData.Add(gameData);
+                patchData.Add(patchByte);
             }
             Length = patchData.Count;
             byte[] orgFileData = orgFileReader.ReadBytes(Length);

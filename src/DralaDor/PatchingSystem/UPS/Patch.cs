@@ -90,7 +90,7 @@ namespace DralaDor.PatchingSystem.UPS
         protected override HashCalculatedEventArgs getPatchHash(FileStream patchFile)
         {
             this.patchFile.Seek(-4, SeekOrigin.End);
-            byte[] patch = patchReader.ReadBytes(4);
+            byte[] expectedHash = patchReader.ReadBytes(4);
             byte[] patchHash;
             MemoryStream patchFileStream = new MemoryStream();
             patchFile.CopyTo(patchFileStream);
@@ -100,7 +100,7 @@ namespace DralaDor.PatchingSystem.UPS
             {
                 patchHash = hashAlgorithm.ComputeHash(patchFileStream).Reverse().ToArray();
             }
-            return new HashCalculatedEventArgs(patchFile.Name, patchHash, patch);
+            return new HashCalculatedEventArgs(patchFile.Name, patchHash, expectedHash);
         }
 
         protected override HashCalculatedEventArgs getOrgHash(FileStream orgFile)
@@ -116,14 +116,14 @@ namespace DralaDor.PatchingSystem.UPS
         private HashCalculatedEventArgs getHash(FileStream file)
         {
             patchFile.Seek(-12, SeekOrigin.End);
-            byte[][] patch = { patchReader.ReadBytes(4), patchReader.ReadBytes(4) };
-            byte[] modHash;
+            byte[][] expectedHashes = { patchReader.ReadBytes(4), patchReader.ReadBytes(4) };
+            byte[] fileHash;
             using (Crc32 hashAlgorithm = new Crc32())
             {
-                modHash = hashAlgorithm.ComputeHash(file);
+                fileHash = hashAlgorithm.ComputeHash(file);
             }
-            modHash = modHash.Reverse().ToArray();
-            return new HashCalculatedEventArgs(file.Name, modHash, patch);
+            fileHash = fileHash.Reverse().ToArray();
+            return new HashCalculatedEventArgs(file.Name, fileHash, expectedHashes);
         }
 
         protected override void createBlocks(MemoryStream orgStream, MemoryStream modStream)
