@@ -7,7 +7,7 @@ namespace DralaDor.PatchingSystem.FTP
         /// <summary>
         /// FTP paths always join with a forward slash, whatever the local separator.
         /// </summary>
-        public const char FtpPathSeperator = '/';
+        public const char FtpPathSeparator = '/';
         public const string BackupFolder = "Backup";
 
         // the size in bytes of the chunks we will work with

@@ -38,10 +38,10 @@ namespace DralaDor.PatchingSystem.FTP
         private void start()
         {
             onStarted();
-            if (UploadFile(filePath, ftpUploadInformations.User, ftpUploadInformations.Password, @"ftp://" + ftpUploadInformations.IPAddressOrHostName + ":" + ftpUploadInformations.Port + ftpUploadInformations.Path + Path.GetFileName(filePath)))
+            if (UploadFile(filePath, ftpUploadInformations.User, ftpUploadInformations.Password, Constants.FtpPrefix + ftpUploadInformations.IPAddressOrHostName + ":" + ftpUploadInformations.Port + ftpUploadInformations.Path + Path.GetFileName(filePath)))
             {
                 if (ftpUploadInformations.Backup)
-                    UploadFile(filePath, ftpUploadInformations.User, ftpUploadInformations.Password, @"ftp://" + ftpUploadInformations.IPAddressOrHostName + ":" + ftpUploadInformations.Port + ftpUploadInformations.Path + "Backup/" + Path.GetFileNameWithoutExtension(filePath) + Path.GetExtension(filePath));
+                    UploadFile(filePath, ftpUploadInformations.User, ftpUploadInformations.Password, Constants.FtpPrefix + ftpUploadInformations.IPAddressOrHostName + ":" + ftpUploadInformations.Port + ftpUploadInformations.Path + Constants.BackupFolder + Constants.FtpPathSeparator + Path.GetFileNameWithoutExtension(filePath) + Path.GetExtension(filePath));
                 onFinished();
             }
             else
@@ -51,15 +51,15 @@ namespace DralaDor.PatchingSystem.FTP
         public bool UploadFile(string filePath, string userName, string password, string ftpPath)
         {
             FtpWebRequest ftpRequest;
-            string fileName = new string(ftpPath.Skip(ftpPath.LastIndexOf('/') + 1).ToArray());
+            string fileName = new string(ftpPath.Skip(ftpPath.LastIndexOf(Constants.FtpPathSeparator) + 1).ToArray());
             string path;
-            string ftpServer = new string(ftpPath.Take(ftpPath.IndexOf('/', "ftp://".Length)).ToArray());
-            path = new string((new string(ftpPath.Take(ftpPath.LastIndexOf('/') + 1).ToArray())).Skip(ftpPath.IndexOf('/', "ftp://".Length)).ToArray());
-            string[] folders = path.Split(new char[] { '/' }).Where(folder => !string.IsNullOrEmpty(folder)).ToArray();
+            string ftpServer = new string(ftpPath.Take(ftpPath.IndexOf(Constants.FtpPathSeparator, Constants.FtpPrefix.Length)).ToArray());
+            path = new string((new string(ftpPath.Take(ftpPath.LastIndexOf(Constants.FtpPathSeparator) + 1).ToArray())).Skip(ftpPath.IndexOf(Constants.FtpPathSeparator, Constants.FtpPrefix.Length)).ToArray());
+            string[] folders = path.Split(new char[] { Constants.FtpPathSeparator }).Where(folder => !string.IsNullOrEmpty(folder)).ToArray();
             string buildPath = "";
             for(int i = 0; i < folders.Length; i++)
             {
-                buildPath += "/" + folders[i];
+                buildPath += Constants.FtpPathSeparator + folders[i];
                 ftpRequest = (FtpWebRequest)WebRequest.Create(ftpServer + buildPath);
                 ftpRequest.Method = WebRequestMethods.Ftp.MakeDirectory;
                 ftpRequest.Credentials = new NetworkCredential(userName, password);
