@@ -70,11 +70,11 @@ namespace DralaDor.ProjectSystem
                             byte[] buff = wc.DownloadData(version.Link);
                             memStream.Write(buff, 0, buff.Length);
 
-                            ProjectDownloaderDownloadFinishedEventArgs projectDe_args = new ProjectDownloaderDownloadFinishedEventArgs(Path.Combine(Utilities.GetDownloadsPath(), Utilities.GetFileName(version.Link)), project, version);
-                            OnDownloadFinished(projectDe_args);
+                            ProjectDownloaderDownloadFinishedEventArgs downloadFinishedArgs = new ProjectDownloaderDownloadFinishedEventArgs(Path.Combine(Utilities.GetDownloadsPath(), Utilities.GetFileName(version.Link)), project, version);
+                            OnDownloadFinished(downloadFinishedArgs);
 
-                            new FileInfo(projectDe_args.DownloadPath).Directory.Create();
-                            using (FileStream fileStream = System.IO.File.Create(projectDe_args.DownloadPath))
+                            new FileInfo(downloadFinishedArgs.DownloadPath).Directory.Create();
+                            using (FileStream fileStream = File.Create(downloadFinishedArgs.DownloadPath))
                             {
                                 memStream.WriteTo(fileStream);
 
@@ -82,7 +82,7 @@ namespace DralaDor.ProjectSystem
                                 {
                                     using (ZipFile zip = new ZipFile(fileStream))
                                     {
-                                        string folder = Path.Combine(Path.GetDirectoryName(projectDe_args.DownloadPath), Path.GetFileNameWithoutExtension(projectDe_args.DownloadPath));
+                                        string folder = Path.Combine(Path.GetDirectoryName(downloadFinishedArgs.DownloadPath), Path.GetFileNameWithoutExtension(downloadFinishedArgs.DownloadPath));
 
                                         string root = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                                         Directory.CreateDirectory(folder);
@@ -103,11 +103,11 @@ namespace DralaDor.ProjectSystem
 
                                             Directory.CreateDirectory(Path.GetDirectoryName(target));
                                             using (Stream input = zip.GetInputStream(entry))
-                                            using (FileStream output = System.IO.File.Create(target))
+                                            using (FileStream output = File.Create(target))
                                             {
                                                 input.CopyTo(output);
                                             }
-                                            System.IO.File.SetLastWriteTime(target, entry.DateTime);
+                                            File.SetLastWriteTime(target, entry.DateTime);
                                         }
 
                                         FileInfo[] fileEntries = new DirectoryInfo(folder).GetFiles("*", SearchOption.AllDirectories);
@@ -121,13 +121,13 @@ namespace DralaDor.ProjectSystem
                                 {
                                     download = new FileDownload()
                                     {
-                                        File = new FileInfo(projectDe_args.DownloadPath)
+                                        File = new FileInfo(downloadFinishedArgs.DownloadPath)
                                     };
                                 }
                             }
                             if (download is ZipDownload)
                             {
-                                File.Delete(projectDe_args.DownloadPath);
+                                File.Delete(downloadFinishedArgs.DownloadPath);
                             }
                         }
                     }

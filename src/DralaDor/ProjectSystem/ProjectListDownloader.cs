@@ -29,14 +29,11 @@ namespace DralaDor.ProjectSystem
 
         public static Project[] DownloadProjects()
         {
-            Project[] projects;
             using (WebClient wc = new WebClient())
             {
                 string JSON = wc.DownloadString(getProjectsPage);
-                projects = new JavaScriptSerializer().Deserialize<Project[]>(JSON);
+                return new JavaScriptSerializer().Deserialize<Project[]>(JSON);
             }
-
-            return projects;
         }
 
         internal virtual void start()

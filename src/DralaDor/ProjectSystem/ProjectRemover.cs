@@ -31,15 +31,13 @@ namespace DralaDor.ProjectSystem
 
         public static bool RemoveProject(Project project, UserSession userSession)
         {
-            bool exitCode;
             using (WebClient wc = new WebClient())
             {
                 string projectJson = new JavaScriptSerializer().Serialize(project);
                 wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
                 string result = wc.UploadString(removeProjectPage, "project=" + WebUtility.UrlEncode(projectJson) + "&username=" + WebUtility.UrlEncode(userSession.Username) + "&password=" + userSession.PasswordHash);
-                exitCode = bool.Parse(result);
+                return bool.Parse(result);
             }
-            return exitCode;
         }
 
         private void start()

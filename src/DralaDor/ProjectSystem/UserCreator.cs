@@ -31,15 +31,12 @@ namespace DralaDor.ProjectSystem
         public static Constants.MySQLExitCodes CreateUser(string password, string username)
         {
             string hashedPassword = Utilities.ComputePasswordHash(password);
-            Constants.MySQLExitCodes mySQLExitCode;
             using (WebClient wc = new WebClient())
             {
                 wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
                 string result = wc.UploadString(createUserPage, "username=" + WebUtility.UrlEncode(username) + "&password=" + hashedPassword);
-                mySQLExitCode = (Constants.MySQLExitCodes)int.Parse(result);
+                return (Constants.MySQLExitCodes)int.Parse(result);
             }
-
-            return mySQLExitCode;
         }
 
         private void start()
