@@ -147,7 +147,7 @@ namespace DralaDor.Forms
 				setLabelText(MainFormTabs.CreatePatchExProgressTab.FtpUploadFailedLabelText);
 				setStepLabelText("");
 				addLine(string.Format(MainFormTabs.CreatePatchExProgressTab.FtpFailed, patchCreator.PatchFilePath));
-				if (Properties.Settings.Default.ShowMessages) SafeInvoker.InvokeIfRequired(this, () => MessageBox.Show(this, string.Format(MainFormTabs.CreatePatchExProgressTab.FinishedText, stopwatch.Elapsed.ToString()) + "\n\n" + string.Format(MainFormTabs.CreatePatchExProgressTab.FtpFailedText, patchCreator.PatchFilePath), MainFormTabs.CreatePatchExProgressTab.FtpFailedTitle, MessageBoxButtons.OK, MessageBoxIcon.Error));
+				if (Properties.Settings.Default.ShowMessages) SafeInvoker.InvokeIfRequired(this, () => MessageBox.Show(this, string.Format(MainFormTabs.CreatePatchExProgressTab.FinishedText, stopwatch.Elapsed) + "\n\n" + string.Format(MainFormTabs.CreatePatchExProgressTab.FtpFailedText, patchCreator.PatchFilePath), MainFormTabs.CreatePatchExProgressTab.FtpFailedTitle, MessageBoxButtons.OK, MessageBoxIcon.Error));
 				executeFinalAction(Properties.Settings.Default.ErrorAction);
 			}
 			private void patchCreator_FtpUploadFinished(object sender, EventArgs e)

@@ -57,10 +57,10 @@ namespace DralaDor.Forms
 
             // The culture separators and sign are read here but no check below uses them, so
             // decimals, group marks and minus are all rejected.
-            NumberFormatInfo n = CultureInfo.CurrentCulture.NumberFormat;
-            string decimalseparator = n.NumberDecimalSeparator;
-            string groupseparator = n.NumberGroupSeparator;
-            string negativeSign = n.NegativeSign;
+            NumberFormatInfo numberFormat = CultureInfo.CurrentCulture.NumberFormat;
+            string decimalSeparator = numberFormat.NumberDecimalSeparator;
+            string groupSeparator = numberFormat.NumberGroupSeparator;
+            string negativeSign = numberFormat.NegativeSign;
 
             string keyInput = e.KeyChar.ToString();
 
