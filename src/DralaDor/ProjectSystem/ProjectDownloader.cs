@@ -51,93 +51,98 @@ namespace DralaDor.ProjectSystem
 
         private void start()
         {
-            Download download = null;
             try
             {
-                if (Utilities.GetURLType(version.Link).ToLower().Contains("text/html"))
-                {
-                    download = new Website()
-                    {
-                        Url = version.Link
-                    };
-                }
-                else
-                {
-                    using (MemoryStream memStream = new MemoryStream())
-                    {
-                        using (WebClient wc = new WebClient())
-                        {
-                            byte[] buff = wc.DownloadData(version.Link);
-                            memStream.Write(buff, 0, buff.Length);
-
-                            ProjectDownloaderDownloadFinishedEventArgs downloadFinishedArgs = new ProjectDownloaderDownloadFinishedEventArgs(Path.Combine(Utilities.GetDownloadsPath(), Utilities.GetFileName(version.Link)), project, version);
-                            OnDownloadFinished(downloadFinishedArgs);
-
-                            new FileInfo(downloadFinishedArgs.DownloadPath).Directory.Create();
-                            using (FileStream fileStream = File.Create(downloadFinishedArgs.DownloadPath))
-                            {
-                                memStream.WriteTo(fileStream);
-
-                                try
-                                {
-                                    using (ZipFile zip = new ZipFile(fileStream))
-                                    {
-                                        string folder = Path.Combine(Path.GetDirectoryName(downloadFinishedArgs.DownloadPath), Path.GetFileNameWithoutExtension(downloadFinishedArgs.DownloadPath));
-
-                                        string root = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-                                        Directory.CreateDirectory(folder);
-
-                                        foreach (ZipEntry entry in zip)
-                                        {
-                                            string target = Path.GetFullPath(Path.Combine(folder, entry.Name));
-                                            if (!target.StartsWith(root, StringComparison.OrdinalIgnoreCase))
-                                                continue;
-
-                                            if (entry.IsDirectory)
-                                            {
-                                                Directory.CreateDirectory(target);
-                                                continue;
-                                            }
-                                            if (!entry.IsFile)
-                                                continue;
-
-                                            Directory.CreateDirectory(Path.GetDirectoryName(target));
-                                            using (Stream input = zip.GetInputStream(entry))
-                                            using (FileStream output = File.Create(target))
-                                            {
-                                                input.CopyTo(output);
-                                            }
-                                            File.SetLastWriteTime(target, entry.DateTime);
-                                        }
-
-                                        FileInfo[] fileEntries = new DirectoryInfo(folder).GetFiles("*", SearchOption.AllDirectories);
-                                        download = new ZipDownload()
-                                        {
-                                            FileEntries = fileEntries
-                                        };
-                                    }
-                                }
-                                catch
-                                {
-                                    download = new FileDownload()
-                                    {
-                                        File = new FileInfo(downloadFinishedArgs.DownloadPath)
-                                    };
-                                }
-                            }
-                            if (download is ZipDownload)
-                            {
-                                File.Delete(downloadFinishedArgs.DownloadPath);
-                            }
-                        }
-                    }
-                }
-                OnFinished(new ProjectDownloaderFinishedEventArgs(download));
+                downloadVersion();
             }
             catch
             {
                 onDownloadFailed();
             }
+        }
+
+        private void downloadVersion()
+        {
+            Download download = null;
+            if (Utilities.GetURLType(version.Link).ToLower().Contains("text/html"))
+            {
+                download = new Website()
+                {
+                    Url = version.Link
+                };
+            }
+            else
+            {
+                using (MemoryStream memStream = new MemoryStream())
+                {
+                    using (WebClient wc = new WebClient())
+                    {
+                        byte[] buff = wc.DownloadData(version.Link);
+                        memStream.Write(buff, 0, buff.Length);
+
+                        ProjectDownloaderDownloadFinishedEventArgs downloadFinishedArgs = new ProjectDownloaderDownloadFinishedEventArgs(Path.Combine(Utilities.GetDownloadsPath(), Utilities.GetFileName(version.Link)), project, version);
+                        OnDownloadFinished(downloadFinishedArgs);
+
+                        new FileInfo(downloadFinishedArgs.DownloadPath).Directory.Create();
+                        using (FileStream fileStream = File.Create(downloadFinishedArgs.DownloadPath))
+                        {
+                            memStream.WriteTo(fileStream);
+
+                            try
+                            {
+                                using (ZipFile zip = new ZipFile(fileStream))
+                                {
+                                    string folder = Path.Combine(Path.GetDirectoryName(downloadFinishedArgs.DownloadPath), Path.GetFileNameWithoutExtension(downloadFinishedArgs.DownloadPath));
+
+                                    string root = Path.GetFullPath(folder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+                                    Directory.CreateDirectory(folder);
+
+                                    foreach (ZipEntry entry in zip)
+                                    {
+                                        string target = Path.GetFullPath(Path.Combine(folder, entry.Name));
+                                        if (!target.StartsWith(root, StringComparison.OrdinalIgnoreCase))
+                                            continue;
+
+                                        if (entry.IsDirectory)
+                                        {
+                                            Directory.CreateDirectory(target);
+                                            continue;
+                                        }
+                                        if (!entry.IsFile)
+                                            continue;
+
+                                        Directory.CreateDirectory(Path.GetDirectoryName(target));
+                                        using (Stream input = zip.GetInputStream(entry))
+                                        using (FileStream output = File.Create(target))
+                                        {
+                                            input.CopyTo(output);
+                                        }
+                                        File.SetLastWriteTime(target, entry.DateTime);
+                                    }
+
+                                    FileInfo[] fileEntries = new DirectoryInfo(folder).GetFiles("*", SearchOption.AllDirectories);
+                                    download = new ZipDownload()
+                                    {
+                                        FileEntries = fileEntries
+                                    };
+                                }
+                            }
+                            catch
+                            {
+                                download = new FileDownload()
+                                {
+                                    File = new FileInfo(downloadFinishedArgs.DownloadPath)
+                                };
+                            }
+                        }
+                        if (download is ZipDownload)
+                        {
+                            File.Delete(downloadFinishedArgs.DownloadPath);
+                        }
+                    }
+                }
+            }
+            OnFinished(new ProjectDownloaderFinishedEventArgs(download));
         }
 
         protected virtual void OnDownloadFinished(ProjectDownloaderDownloadFinishedEventArgs e)
