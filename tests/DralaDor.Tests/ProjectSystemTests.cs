@@ -209,6 +209,12 @@ namespace DralaDor.Tests
                 versions.SelectedIndex = 1;
                 Assert.Equal("0.0.0", edited.Versions[0].VersionNumber.ToString());
 
+                // Add keeps what was typed for the selected version.
+                ProjectSystem.Version selected = edited.Versions[1];
+                ((TextBox)SchedulingTests.field(tab, "versionLinkTextBox")).Text = "typed";
+                click("addVersionButton_Click");
+                Assert.Equal("typed", selected.Link);
+
                 // Only the digits 0 to 9 are typed.
                 var box = new TypedTextBox();
                 Assert.True(box.Type('7'));

@@ -169,6 +169,7 @@ namespace DralaDor.Forms
 
 			private void addVersionButton_Click(object sender, EventArgs e)
 			{
+				versionComboBox.SelectedIndex = -1; // stores the shown values in the selected version
 				List<Version> versions = new List<Version>(project.Versions);
 				if (versions.Count > 0)
 					versions.Add(new Version() { Major = 1, Minor = 0, Build = 0 });
